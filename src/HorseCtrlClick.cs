@@ -14,6 +14,7 @@ public class HorseCtrlClick : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		anim = GetComponent<Animator> ();
+		eat = false;
 	}
 
 

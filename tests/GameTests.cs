@@ -9,7 +9,7 @@ using Xunit;
 public class GameTests {
 	public GameTests () {
 		Player.score = 0;
-		HorseCtrlClick.eat = CameraMovementScenaOne.cameraMoveLeft = CameraMovementScenaOne.cameraMoveRight = false;
+		CameraMovementScenaOne.cameraMoveLeft = CameraMovementScenaOne.cameraMoveRight = false;
 		Program.Start ();
 	}
 
@@ -95,6 +95,10 @@ public class GameTests {
 		Assert.Equal (0, Param ("animToPlay"));
 		Do ("click Hay");
 		Assert.Equal (false, Param ("eat"));
+		Assert.InRange (Pick (), 1, 4);
+		Do ("click Hay");
+		Do ("escape");
+		Do ("PlayFreeCamera");
 		Assert.InRange (Pick (), 1, 4);
 	}
 
