@@ -72,7 +72,6 @@ namespace UnityEngine {
 		public Transform transform;
 		public List<Component> components = new List<Component> ();
 		public GameObject (string name) { this.name = name; transform = AddComponent<Transform> (); Engine.objects.Add (this); }
-		public GameObject gameObject { get { return this; } }
 		public void SetActive (bool value) { activeSelf = value; }
 		public T AddComponent<T> () where T : Component, new () { var c = new T { gameObject = this }; components.Add (c); return c; }
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
