@@ -19,9 +19,9 @@ public class CameraFollow : MonoBehaviour {
 	void Update () {
 		float z = target.position.z + offSetZ;
 		float x = target.position.x + offSetX;
-		float Y = target.position.y + offSetY;
+		float y = target.position.y + offSetY;
 
-		transform.position = new Vector3 (x, Y, z);
+		transform.position = new Vector3 (x, y, z);
 
 		transform.LookAt (target.position);
 	
